@@ -17,7 +17,7 @@ public class score : MonoBehaviour
         public int ak;
         
         /// <summary>
-        /// Static, so lives carry over scene loads; GameOver puts them back to 3.
+        /// Static, so lives carry over scene loads; Start and GameOver put them back to 3.
         /// </summary>
         [System.NonSerialized]
         public static int life = 3;
@@ -73,6 +73,9 @@ public class score : MonoBehaviour
          
          // A missing key reads as 0.
          highscore = PlayerPrefs.GetInt("highScore");
+         life = 3;
+         Time.timeScale = 1;
+         mute = PlayerPrefs.GetInt("MuteAudio", 1) != 0;
                      }
          
          // Update is called once per frame
@@ -105,10 +108,7 @@ public class score : MonoBehaviour
                                     Destroy(bubblesCopy, 2);
                                     scoreAudio.Play();
                                     
-                                    // Find looks the object up by name. Shapes that share a name
-                                    // can make this remove a different instance from the one
-                                    // tapped.
-                                    Destroy(GameObject.Find(hit.collider.gameObject.name));
+                                    Destroy(hit.collider.gameObject);
                                   
                                 }
                                  if(hit.collider.gameObject.tag == "romb")
@@ -121,7 +121,7 @@ public class score : MonoBehaviour
                                     Destroy(bubblesCopy, 2);
                                     scoreAudio.Play();
                                     
-                                    Destroy(GameObject.Find(hit.collider.gameObject.name));
+                                    Destroy(hit.collider.gameObject);
                                 }
 								
 								 if(hit.collider.gameObject.tag == "gwiazdka")
@@ -134,7 +134,7 @@ public class score : MonoBehaviour
                                     Destroy(bubblesCopy, 2);
                                     scoreAudio.Play();
                                     
-                                    Destroy(GameObject.Find(hit.collider.gameObject.name));
+                                    Destroy(hit.collider.gameObject);
                                 }
                                 
                                 if(hit.collider.gameObject.tag == "diamond")
@@ -145,7 +145,7 @@ public class score : MonoBehaviour
                                     Destroy(bubblesCopy, 2);
                                     scoreAudio.Play();
                                     
-                                    Destroy(GameObject.Find(hit.collider.gameObject.name));
+                                    Destroy(hit.collider.gameObject);
                                 }
                                 
                                 if(hit.collider.gameObject.tag == "diamond_red")
@@ -156,7 +156,7 @@ public class score : MonoBehaviour
                                     Destroy(bubblesCopy, 2);
                                     scoreAudio.Play();
                                     
-                                    Destroy(GameObject.Find(hit.collider.gameObject.name));
+                                    Destroy(hit.collider.gameObject);
                                 }
                                 
                                 // Each skull tap takes one life with no lower bound. Taps after
@@ -171,7 +171,7 @@ public class score : MonoBehaviour
                                     Destroy(deathCopy, 2);
                                     deathAudio.Play();
                                     
-                                    Destroy(GameObject.Find(hit.collider.gameObject.name));
+                                    Destroy(hit.collider.gameObject);
                                 }
 												
                             }	
@@ -267,9 +267,6 @@ case 0:
                          AudioListener.pause = true; 
                          }
                          
-						  // The static mute starts false, so the first press stores 1 (sound on)
-						  // whatever the saved value was. Because it is static, that state carries
-						  // across scenes.
 						  if (GUI.Button(new Rect(380, 250,175,75), "mute" , muteStyle))
                          
                          if( mute== Check)
@@ -289,7 +286,6 @@ case 0:
                                 
                                 }
 
-						  // Quitting skips GameOver, so life is not reset to 3 on this path.
 						  if(GUI.Button(new Rect(465 , 120 , 75,75) , quitButton , scoreStyle))
 						  Application.LoadLevel("game_over");
 						  

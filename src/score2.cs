@@ -56,7 +56,7 @@ public class score2 : MonoBehaviour {
 	
 	/// <summary>
 	/// Static, so the count is shared by every instance and survives scene loads. It is put back to
-	/// 3 only at the end of GameOver.
+	/// 3 in Start and at the end of GameOver.
 	/// </summary>
 	public static int life = 3;
 	public static bool mute;
@@ -75,6 +75,9 @@ public class score2 : MonoBehaviour {
 	*/
 	public void Start () {
 		highscore2 = PlayerPrefs.GetInt("highScore2");
+		life = 3;
+		Time.timeScale = 1;
+		mute = PlayerPrefs.GetInt("MuteAudio", 1) != 0;
 	}
 	
 	public void Update () {
@@ -92,37 +95,35 @@ public class score2 : MonoBehaviour {
 					GameObject o = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o, 2);
 					scoreAudio.Play();
-					// This destroys the first object found with the tapped object's name, which
-					// can be a different object when names repeat.
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
 					an = an + 3;
 					GameObject o2 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o2, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 	
 				if (hit.collider.gameObject.tag == "gwiazdka") {
 					an = an + 5;
 					GameObject o3 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o3, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond") {
 					an = an + 10;
 					GameObject o4 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o4, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond_red") {
 					an = an + 15;
 					GameObject o5 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o5, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "czaszka") {
 					dead = true;
@@ -130,7 +131,7 @@ public class score2 : MonoBehaviour {
 					GameObject o6 = (GameObject)Instantiate(death, hit.point, transform.rotation);
 					Destroy(o6, 2);
 					deathAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 			}
 			// This saves on every click, even when nothing was hit, so yourScore2 always holds the
@@ -193,8 +194,6 @@ public class score2 : MonoBehaviour {
 			AudioListener.pause = true;
 		}
 		
-		// The static mute flag starts false, so the first press stores 1 (sound on). The icon can
-		// take one press to match.
 		if (GUI.Button (new Rect (380, 250, 175, 75), "mute", muteStyle)) {
 			if (mute == scale) { 
 					mute = false;

@@ -76,6 +76,9 @@ public class score3 : MonoBehaviour {
 	*/
 	public void Start () {
 		highscore3 = PlayerPrefs.GetInt("highScore3");
+		life = 3;
+		Time.timeScale = 1;
+		mute = PlayerPrefs.GetInt("MuteAudio", 1) != 0;
 	}
 	
 	public void Update () {
@@ -91,35 +94,35 @@ public class score3 : MonoBehaviour {
 					GameObject o = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
 					aq = aq + 3;
 					GameObject o2 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o2, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 	
 				if (hit.collider.gameObject.tag == "gwiazdka") {
 					aq = aq + 5;
 					GameObject o3 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o3, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond") {
 					aq = aq + 10;
 					GameObject o4 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o4, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond_red") {
 					aq = aq + 15;
 					GameObject o5 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o5, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "czaszka") {
 					dead = true;
@@ -127,7 +130,7 @@ public class score3 : MonoBehaviour {
 					GameObject o6 = (GameObject)Instantiate(death, hit.point, transform.rotation);
 					Destroy(o6, 2);
 					deathAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 			}
 			// The save runs after the hit checks, so it stores the score that already includes

@@ -75,6 +75,9 @@ public class score4 : MonoBehaviour {
 	*/
 	public void Start () {
 		highscore4 = PlayerPrefs.GetInt("highScore4");
+		life = 3;
+		Time.timeScale = 1;
+		mute = PlayerPrefs.GetInt("MuteAudio", 1) != 0;
 	}
 	
 	public void Update () {
@@ -90,35 +93,35 @@ public class score4 : MonoBehaviour {
 					GameObject o = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
 					au = au + 3;
 					GameObject o2 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o2, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 	
 				if (hit.collider.gameObject.tag == "gwiazdka") {
 					au = au + 5;
 					GameObject o3 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o3, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond") {
 					au = au + 10;
 					GameObject o4 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o4, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond_red") {
 					au = au + 15;
 					GameObject o5 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o5, 2);
 					scoreAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 				// A skull costs one life and adds no score. The save afterwards still runs.
 				if (hit.collider.gameObject.tag == "czaszka") {
@@ -127,7 +130,7 @@ public class score4 : MonoBehaviour {
 					GameObject o6 = (GameObject)Instantiate(death, hit.point, transform.rotation);
 					Destroy(o6, 2);
 					deathAudio.Play();
-					Destroy(GameObject.Find(hit.collider.gameObject.name));
+					Destroy(hit.collider.gameObject);
 				} 
 			}
 			// This runs on every click, hit or miss.

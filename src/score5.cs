@@ -8,8 +8,8 @@ using Boo.Lang;
 [Serializable]
 public class score5 : MonoBehaviour {
 	/// <summary>
-	/// Static, so the count is shared by every instance and survives scene loads; only GameOver
-	/// puts it back to 3.
+	/// Static, so the count is shared by every instance and survives scene loads; Start and
+	/// GameOver put it back to 3.
 	/// </summary>
 	public static int life = 3;
 	public int ax = 0;
@@ -41,6 +41,9 @@ public class score5 : MonoBehaviour {
 	public bool paused;
 	public virtual void Start() {
 		highscore5 = PlayerPrefs.GetInt("highScore5");
+		life = 3;
+		Time.timeScale = 1;
+		mute = PlayerPrefs.GetInt("MuteAudio", 1) != 0;
 	}
 	public virtual void Update() {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
@@ -54,37 +57,35 @@ public class score5 : MonoBehaviour {
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
-					// Destroys the first object found with the hit object's name, which is the one
-					// tapped only while names are unique.
-					GameObject.Destroy(GameObject.Find(hit.collider.gameObject.name));
+					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
 					ax += 3;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
-					GameObject.Destroy(GameObject.Find(hit.collider.gameObject.name));
+					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "gwiazdka") {
 					ax += 5;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
-					GameObject.Destroy(GameObject.Find(hit.collider.gameObject.name));
+					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "diamond") {
 					ax += 10;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
-					GameObject.Destroy(GameObject.Find(hit.collider.gameObject.name));
+					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "diamond_red") {
 					ax += 15;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
-					GameObject.Destroy(GameObject.Find(hit.collider.gameObject.name));
+					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "czaszka") {
 					dead = true;
@@ -92,7 +93,7 @@ public class score5 : MonoBehaviour {
 					GameObject b = (GameObject)(GameObject.Instantiate(death, hit.point, transform.rotation));
 					Destroy(b, 2);
 					deathAudio.Play();
-					GameObject.Destroy(GameObject.Find(hit.collider.gameObject.name));
+					GameObject.Destroy(hit.collider.gameObject);
 				}
 			}
 			// Runs on every click, even one that hits nothing, so the stored current score always
@@ -179,8 +180,7 @@ public class score5 : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		gameoverLabel = false;
 		Application.LoadLevel("game_over5");
-		// Reset after LoadLevel because life is static and outlives the scene; without it the next
-		// round would start with no lives.
+		// Reset after LoadLevel because life is static and outlives the scene.
 		life = 3;
 	}
 	public virtual void Main() {
