@@ -1,5 +1,6 @@
 // The start: plays the game's scenes on the stand-in for the Unity engine, from commands typed one a line.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -54,6 +55,8 @@ public static class Program
 		return item != null;
 	}
 
+	static readonly HashSet<GameObject> shown = new HashSet<GameObject>();
+
 	static void Show()
 	{
 		Console.WriteLine("scene " + Driver.scene);
@@ -63,6 +66,11 @@ public static class Program
 		{
 			var centre = Scenes.OnScreen(shape.transform.position);
 			Console.WriteLine($"  shape {shape.name} tagged {shape.tag} at {centre.x:0},{centre.y:0}");
+		}
+		foreach (var effect in Driver.objects.Where(o => o.name.EndsWith("(Clone)") && o.GetComponent<Collider>() == null && shown.Add(o)))
+		{
+			var centre = Scenes.OnScreen(effect.transform.position);
+			Console.WriteLine($"  effect {effect.name} at {centre.x:0},{centre.y:0}");
 		}
 		if (Driver.quit)
 			Console.WriteLine("quit");
