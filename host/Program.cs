@@ -55,7 +55,7 @@ public static class Program
 		return item != null;
 	}
 
-	static readonly HashSet<GameObject> shown = new HashSet<GameObject>();
+	static List<GameObject> shown = new List<GameObject>();
 
 	static void Show()
 	{
@@ -67,11 +67,13 @@ public static class Program
 			var centre = Scenes.OnScreen(shape.transform.position);
 			Console.WriteLine($"  shape {shape.name} tagged {shape.tag} at {centre.x:0},{centre.y:0}");
 		}
-		foreach (var effect in Driver.objects.Where(o => o.name.EndsWith("(Clone)") && o.GetComponent<Collider>() == null && shown.Add(o)))
+		var effects = Driver.objects.Where(o => o.name.EndsWith("(Clone)") && o.GetComponent<Collider>() == null).ToList();
+		foreach (var effect in effects.Except(shown))
 		{
 			var centre = Scenes.OnScreen(effect.transform.position);
 			Console.WriteLine($"  effect {effect.name} at {centre.x:0},{centre.y:0}");
 		}
+		shown = effects;
 		if (Driver.quit)
 			Console.WriteLine("quit");
 	}
