@@ -86,9 +86,7 @@ public class score : MonoBehaviour
 		      if(Input.GetKeyDown(KeyCode.Escape))
 		         { Application.Quit(); }
 				 
-				 // Taps are handled even while paused, because timeScale 0 does not stop Update or
-				 // input.
-				 if (Input.GetMouseButtonDown(0))
+				 if (Input.GetMouseButtonDown(0) && !paused)
 				 
 				 {
 				            ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -175,8 +173,8 @@ public class score : MonoBehaviour
                                 }
 												
                             }	
-			// Runs on every left click, even one that hits nothing. Example: ak 12 with a stored
-			// high of 9 saves yourScore 12 and highScore 12.
+			// Runs on every left click outside a pause, even one that hits nothing. Example: ak 12
+			// with a stored high of 9 saves yourScore 12 and highScore 12.
 			saveScore();
 				 }
 		 		 }
@@ -215,8 +213,7 @@ default:
 						  	GUI.DrawTexture(new Rect(180,200, 160, 60), life3);
 		break;
 case 0:
-					// OnGUI runs many times a frame, so while life stays 0 a new GameOver
-					// coroutine starts on every call until the scene changes.
+					if (!gameoverLabel)
 					StartCoroutine(GameOver());
 		break;
 

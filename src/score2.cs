@@ -85,7 +85,7 @@ public class score2 : MonoBehaviour {
 		{
 			Application.Quit();
 		}
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && !paused) {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
@@ -134,8 +134,8 @@ public class score2 : MonoBehaviour {
 					Destroy(hit.collider.gameObject);
 				} 
 			}
-			// This saves on every click, even when nothing was hit, so yourScore2 always holds the
-			// current score.
+			// This saves on every click outside a pause, even when nothing was hit, so yourScore2
+			// always holds the current score.
 			saveScore();
 		}
 	}
@@ -164,9 +164,7 @@ public class score2 : MonoBehaviour {
 					 break;
 			case 1 : GUI.DrawTexture(new Rect(180, 200, 160 ,60), life3);
 					 break;
-			// OnGUI runs several times per frame while life is 0, so a new GameOver coroutine
-			// starts on each call until the scene loads.
-			case 0 : StartCoroutine(GameOver());
+			case 0 : if (!gameoverLabel) StartCoroutine(GameOver());
 					 break;
 		} 
 		

@@ -86,7 +86,7 @@ public class score3 : MonoBehaviour {
 		{
 			Application.Quit();
 		}
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && !paused) {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
@@ -162,9 +162,7 @@ public class score3 : MonoBehaviour {
 					 break;
 			case 1 : GUI.DrawTexture(new Rect(180, 200, 160 ,60), life3);
 					 break;
-			// StartCoroutine runs again on every OnGUI call while life is 0, so the label toggles
-			// and LoadLevel can be requested more than once.
-			case 0 : StartCoroutine(GameOver());
+			case 0 : if (!gameoverLabel) StartCoroutine(GameOver());
 					 break;
 		} 
 		

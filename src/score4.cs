@@ -85,7 +85,7 @@ public class score4 : MonoBehaviour {
 		{
 			Application.Quit();
 		}
-		if (Input.GetMouseButtonDown (0)) {
+		if (Input.GetMouseButtonDown (0) && !paused) {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
@@ -133,7 +133,7 @@ public class score4 : MonoBehaviour {
 					Destroy(hit.collider.gameObject);
 				} 
 			}
-			// This runs on every click, hit or miss.
+			// This runs on every click outside a pause, hit or miss.
 			saveScore();
 		}
 	}
@@ -161,8 +161,7 @@ public class score4 : MonoBehaviour {
 					 break;
 			case 1 : GUI.DrawTexture(new Rect(180, 200, 160 ,60), life3);
 					 break;
-			// While life is 0, every OnGUI call starts another GameOver coroutine.
-			case 0 : StartCoroutine(GameOver());
+			case 0 : if (!gameoverLabel) StartCoroutine(GameOver());
 					 break;
 		} 
 		

@@ -49,7 +49,7 @@ public class score5 : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			Application.Quit();
 		}
-		if (Input.GetMouseButtonDown(0)) {
+		if (Input.GetMouseButtonDown(0) && !paused) {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
@@ -96,8 +96,8 @@ public class score5 : MonoBehaviour {
 					GameObject.Destroy(hit.collider.gameObject);
 				}
 			}
-			// Runs on every click, even one that hits nothing, so the stored current score always
-			// matches ax.
+			// Runs on every click outside a pause, even one that hits nothing, so the stored current
+			// score always matches ax.
 			saveScore();
 		}
 	}
@@ -122,9 +122,7 @@ public class score5 : MonoBehaviour {
 				if (life == 1) {
 					GUI.DrawTexture(new Rect(180, 200, 160, 60), life3);
 				} else {
-					if (life == 0) {
-						// OnGUI runs several times per frame, so while life stays 0 a new GameOver
-						// coroutine starts on each call until the scene changes.
+					if (life == 0 && !gameoverLabel) {
 						StartCoroutine(GameOver());
 					}
 				}
@@ -141,8 +139,7 @@ public class score5 : MonoBehaviour {
 			} else {
 				paused = true;
 			}
-			// A time scale of 0 freezes timers and physics, but clicks are still handled in
-			// Update.
+			// A time scale of 0 freezes timers and physics, and Update ignores taps while paused.
 			if (paused == b) {
 				Time.timeScale = 0;
 			} else {

@@ -171,6 +171,7 @@ public class JobTests : Play
 		Click("pauseButton");
 		var timer = Timer();
 		var shapes = Shapes();
+		Tap(shapes[0]);
 		Wait(3);
 		Assert.Equal(timer, Timer());
 		Assert.Equal(shapes, Shapes());

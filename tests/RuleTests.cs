@@ -60,7 +60,7 @@ public class RuleTests : Play
 	{
 		Start("level1");
 		TapShape("romb");
-		Click("pauseButton");
+		Time.timeScale = 0;
 		PlayerPrefs.DeleteAll();
 		var shapes = Shapes();
 		var drawn = Driver.drawn.ToList();
