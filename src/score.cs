@@ -11,10 +11,10 @@ public class score : MonoBehaviour
          
         
         /// <summary>
-        /// ak is the running score for this scene. Point values per tag: ball 1, romb 3, gwiazdka
-        /// 5, diamond 10, diamond_red 15.
+        /// yourScore is the running score for this scene. Point values per tag: ball 1, romb 3,
+        /// gwiazdka 5, diamond 10, diamond_red 15.
         /// </summary>
-        public int ak;
+        public int yourScore;
         
         /// <summary>
         /// Static, so lives carry over scene loads; Start and GameOver put them back to 3.
@@ -98,7 +98,7 @@ public class score : MonoBehaviour
 								
 								{
 								
-                                    ak = ak + 1;
+                                    yourScore = yourScore + 1;
                                     
                                     // The effect is destroyed 2 seconds after it spawns. This
                                     // delay is scaled time, so a pause holds it on screen.
@@ -113,7 +113,7 @@ public class score : MonoBehaviour
                                 {
                                                                                            
 
-                                    ak = ak + 3;
+                                    yourScore = yourScore + 3;
                                     
                                     GameObject bubblesCopy = (GameObject) Instantiate(bubbles, hit.point, transform.rotation);
                                     Destroy(bubblesCopy, 2);
@@ -126,7 +126,7 @@ public class score : MonoBehaviour
                                 {
                                                                                            
 
-                                    ak = ak + 5 ;
+                                    yourScore = yourScore + 5 ;
                                     
                                     GameObject bubblesCopy = (GameObject) Instantiate(bubbles, hit.point, transform.rotation);
                                     Destroy(bubblesCopy, 2);
@@ -137,7 +137,7 @@ public class score : MonoBehaviour
                                 
                                 if(hit.collider.gameObject.tag == "diamond")
                                 {
-                                    ak = ak + 10;
+                                    yourScore = yourScore + 10;
                                     
                                     GameObject bubblesCopy = (GameObject) Instantiate(bubbles, hit.point, transform.rotation);
                                     Destroy(bubblesCopy, 2);
@@ -148,7 +148,7 @@ public class score : MonoBehaviour
                                 
                                 if(hit.collider.gameObject.tag == "diamond_red")
                                 {
-                                    ak = ak + 15;
+                                    yourScore = yourScore + 15;
                                     
                                     GameObject bubblesCopy = (GameObject) Instantiate(bubbles, hit.point, transform.rotation);
                                     Destroy(bubblesCopy, 2);
@@ -173,8 +173,8 @@ public class score : MonoBehaviour
                                 }
 												
                             }	
-			// Runs on every left click outside a pause, even one that hits nothing. Example: ak 12
-			// with a stored high of 9 saves yourScore 12 and highScore 12.
+			// Runs on every left click outside a pause, even one that hits nothing. Example: a score of
+			// 12 with a stored high of 9 saves yourScore 12 and highScore 12.
 			saveScore();
 				 }
 		 		 }
@@ -183,9 +183,9 @@ public class score : MonoBehaviour
          /// strictly beaten.
          /// </summary>
          public virtual  void saveScore (){
-         PlayerPrefs.SetInt("yourScore", ak );
-         if (ak > PlayerPrefs.GetInt("highScore"))
-			PlayerPrefs.SetInt("highScore",ak);
+         PlayerPrefs.SetInt("yourScore", yourScore );
+         if (yourScore > PlayerPrefs.GetInt("highScore"))
+			PlayerPrefs.SetInt("highScore",yourScore);
                      }
          
          
@@ -219,7 +219,7 @@ case 0:
 
 				}
 						  
-						  GUI.Label(new Rect(20,130,200,50), "Score : " + ak , scoreStyle);
+						  GUI.Label(new Rect(20,130,200,50), "Score : " + yourScore , scoreStyle);
 						  
 						  GUI.Label(new Rect(20,200,200,50), "Lives :  " , scoreStyle);
 				

@@ -11,7 +11,7 @@ public class score2 : MonoBehaviour {
 	/*
 	An integer to store our score.
 	*/
-	public int an;
+	public int yourScore;
 	/*
 	An integer to store our hihgScore.
 	*/
@@ -91,35 +91,35 @@ public class score2 : MonoBehaviour {
 				if (hit.collider.gameObject.tag == "ball") {
 					// Each tag check is independent. One tap matches at most one tag, so it adds
 					// 1, 3, 5, 10 or 15 points, or costs one life.
-					an = an + 1;
+					yourScore = yourScore + 1;
 					GameObject o = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
-					an = an + 3;
+					yourScore = yourScore + 3;
 					GameObject o2 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o2, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 	
 				if (hit.collider.gameObject.tag == "gwiazdka") {
-					an = an + 5;
+					yourScore = yourScore + 5;
 					GameObject o3 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o3, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond") {
-					an = an + 10;
+					yourScore = yourScore + 10;
 					GameObject o4 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o4, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond_red") {
-					an = an + 15;
+					yourScore = yourScore + 15;
 					GameObject o5 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o5, 2);
 					scoreAudio.Play();
@@ -143,11 +143,11 @@ public class score2 : MonoBehaviour {
 	saveScore is where we use PlayerPrefs.SetInt to save our score and update the HighScore.
 	*/
 	public void saveScore () {
-		PlayerPrefs.SetInt("yourScore2", an);
+		PlayerPrefs.SetInt("yourScore2", yourScore);
 		// The best score only rises. A missing key reads as 0, so any positive score becomes the
 		// first best score.
-		if (an > PlayerPrefs.GetInt("highScore2")) {
-			PlayerPrefs.SetInt("highScore2", an);
+		if (yourScore > PlayerPrefs.GetInt("highScore2")) {
+			PlayerPrefs.SetInt("highScore2", yourScore);
 		}
 	}
 	
@@ -168,7 +168,7 @@ public class score2 : MonoBehaviour {
 					 break;
 		} 
 		
-		GUI.Label(new Rect(20, 130,200,50), "Score : " + an, scoreStyle);
+		GUI.Label(new Rect(20, 130,200,50), "Score : " + yourScore, scoreStyle);
 		GUI.Label(new Rect(20, 200,200,50), "Lives :  ", scoreStyle);
 		
 		if(gameoverLabel)GUI.Label(new Rect(0,430,540,150),"Game Over :(", messageStyle);

@@ -11,7 +11,7 @@ public class score3 : MonoBehaviour {
 	/*
 	An integer to store our score.
 	*/
-	public int aq;
+	public int yourScore;
 	/*
 	An integer to store our hihgScore.
 	*/
@@ -90,35 +90,35 @@ public class score3 : MonoBehaviour {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
-					aq = aq + 1;
+					yourScore = yourScore + 1;
 					GameObject o = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
-					aq = aq + 3;
+					yourScore = yourScore + 3;
 					GameObject o2 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o2, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 	
 				if (hit.collider.gameObject.tag == "gwiazdka") {
-					aq = aq + 5;
+					yourScore = yourScore + 5;
 					GameObject o3 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o3, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond") {
-					aq = aq + 10;
+					yourScore = yourScore + 10;
 					GameObject o4 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o4, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond_red") {
-					aq = aq + 15;
+					yourScore = yourScore + 15;
 					GameObject o5 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o5, 2);
 					scoreAudio.Play();
@@ -142,10 +142,10 @@ public class score3 : MonoBehaviour {
 	saveScore is where we use PlayerPrefs.SetInt to save our score and update the HighScore.
 	*/
 	public void saveScore () {
-		PlayerPrefs.SetInt("yourScore3", aq);
+		PlayerPrefs.SetInt("yourScore3", yourScore);
 		// Overwrites highScore3 only on a strictly greater score. Ties leave it unchanged.
-		if (aq > PlayerPrefs.GetInt("highScore3")) {
-			PlayerPrefs.SetInt("highScore3", aq);
+		if (yourScore > PlayerPrefs.GetInt("highScore3")) {
+			PlayerPrefs.SetInt("highScore3", yourScore);
 		}
 	}
 	
@@ -166,7 +166,7 @@ public class score3 : MonoBehaviour {
 					 break;
 		} 
 		
-		GUI.Label(new Rect(20, 130,200,50), "Score : " + aq, scoreStyle);
+		GUI.Label(new Rect(20, 130,200,50), "Score : " + yourScore, scoreStyle);
 		GUI.Label(new Rect(20, 200,200,50), "Lives :  ", scoreStyle);
 		
 		if(gameoverLabel)GUI.Label(new Rect(0,430,540,150),"Game Over :(", messageStyle);

@@ -11,7 +11,7 @@ public class score4 : MonoBehaviour {
 	/*
 	An integer to store our score.
 	*/
-	public int au;
+	public int yourScore;
 	/*
 	An integer to store our hihgScore.
 	*/
@@ -89,35 +89,35 @@ public class score4 : MonoBehaviour {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
-					au = au + 1;
+					yourScore = yourScore + 1;
 					GameObject o = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
-					au = au + 3;
+					yourScore = yourScore + 3;
 					GameObject o2 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o2, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 	
 				if (hit.collider.gameObject.tag == "gwiazdka") {
-					au = au + 5;
+					yourScore = yourScore + 5;
 					GameObject o3 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o3, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond") {
-					au = au + 10;
+					yourScore = yourScore + 10;
 					GameObject o4 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o4, 2);
 					scoreAudio.Play();
 					Destroy(hit.collider.gameObject);
 				} 
 				if (hit.collider.gameObject.tag == "diamond_red") {
-					au = au + 15;
+					yourScore = yourScore + 15;
 					GameObject o5 = (GameObject)Instantiate(bubbles, hit.point, transform.rotation);
 					Destroy(o5, 2);
 					scoreAudio.Play();
@@ -141,10 +141,10 @@ public class score4 : MonoBehaviour {
 	saveScore is where we use PlayerPrefs.SetInt to save our score and update the HighScore.
 	*/
 	public void saveScore () {
-		PlayerPrefs.SetInt("yourScore4", au);
+		PlayerPrefs.SetInt("yourScore4", yourScore);
 		// A missing key reads as 0, so the first positive score becomes the best score.
-		if (au > PlayerPrefs.GetInt("highScore4")) {
-			PlayerPrefs.SetInt("highScore4", au);
+		if (yourScore > PlayerPrefs.GetInt("highScore4")) {
+			PlayerPrefs.SetInt("highScore4", yourScore);
 		}
 	}
 	
@@ -165,7 +165,7 @@ public class score4 : MonoBehaviour {
 					 break;
 		} 
 		
-		GUI.Label(new Rect(20, 130,200,50), "Score : " + au, scoreStyle);
+		GUI.Label(new Rect(20, 130,200,50), "Score : " + yourScore, scoreStyle);
 		GUI.Label(new Rect(20, 200,200,50), "Lives :  ", scoreStyle);
 		
 		if(gameoverLabel)GUI.Label(new Rect(0,430,540,150),"Game Over :(", messageStyle);

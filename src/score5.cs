@@ -12,7 +12,7 @@ public class score5 : MonoBehaviour {
 	/// GameOver put it back to 3.
 	/// </summary>
 	public static int life = 3;
-	public int ax = 0;
+	public int yourScore = 0;
 	public int highscore5;
 	private bool dead = false;
 	public GameObject bubbles;
@@ -53,35 +53,35 @@ public class score5 : MonoBehaviour {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit)) {
 				if (hit.collider.gameObject.tag == "ball") {
-					ax++;
+					yourScore++;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
 					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "romb") {
-					ax += 3;
+					yourScore += 3;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
 					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "gwiazdka") {
-					ax += 5;
+					yourScore += 5;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
 					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "diamond") {
-					ax += 10;
+					yourScore += 10;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
 					GameObject.Destroy(hit.collider.gameObject);
 				}
 				if (hit.collider.gameObject.tag == "diamond_red") {
-					ax += 15;
+					yourScore += 15;
 					GameObject b = (GameObject)(GameObject.Instantiate(bubbles, hit.point, transform.rotation));
 					Destroy(b, 2);
 					scoreAudio.Play();
@@ -97,15 +97,15 @@ public class score5 : MonoBehaviour {
 				}
 			}
 			// Runs on every click outside a pause, even one that hits nothing, so the stored current
-			// score always matches ax.
+			// score always matches yourScore.
 			saveScore();
 		}
 	}
 	public virtual void saveScore() {
-		PlayerPrefs.SetInt("yourScore5", ax);
+		PlayerPrefs.SetInt("yourScore5", yourScore);
 		// The best score only ever rises; an equal score leaves it untouched.
-		if (ax > PlayerPrefs.GetInt("highScore5")) {
-			PlayerPrefs.SetInt("highScore5", ax);
+		if (yourScore > PlayerPrefs.GetInt("highScore5")) {
+			PlayerPrefs.SetInt("highScore5", yourScore);
 		}
 	}
 	public virtual void OnGUI() {
@@ -128,7 +128,7 @@ public class score5 : MonoBehaviour {
 				}
 			}
 		}
-		GUI.Label(new Rect(20, 130, 200, 50), "Score : " + ax, scoreStyle);
+		GUI.Label(new Rect(20, 130, 200, 50), "Score : " + yourScore, scoreStyle);
 		GUI.Label(new Rect(20, 200, 200, 50), "Lives :  ", scoreStyle);
 		if (gameoverLabel) {
 			GUI.Label(new Rect(0, 430, 540, 150), "Game Over :(", messageStyle);
