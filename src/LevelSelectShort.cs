@@ -79,7 +79,6 @@ public class LevelSelectShort : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		System.Boolean _true_1 = (true);
 		// Scales the 540x960 layout to the screen. It must come before the controls below.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, ((float)1)));
 		GUI.Label(new Rect(((float)20), ((float)100), ((float)500), ((float)100)), ("All high scores: " + allHighscores), highscoreStyle);
@@ -96,7 +95,7 @@ public class LevelSelectShort : MonoBehaviour
 		// never both.
 		if (loadLevel02 == false)
 			GUI.DrawTexture(new Rect(((float)140), ((float)400), ((float)100), ((float)100)), LockImage);
-		if (loadLevel02 == _true_1)
+		if (loadLevel02)
 		{
 			if (GUI.Button(new Rect(((float)140), ((float)400), ((float)100), ((float)100)), "2", levelsStyle))
 			{
@@ -106,7 +105,7 @@ public class LevelSelectShort : MonoBehaviour
 
 		GUI.Label(new Rect(((float)260), ((float)550), ((float)100), ((float)30)), ("Level 3"), noteStyle);
 		GUI.Label(new Rect(((float)260), ((float)600), ((float)100), ((float)30)), ("" + highscore3), noteStyle);
-		if (loadLevel03 == _true_1)
+		if (loadLevel03)
 		{
 			if (GUI.Button(new Rect(((float)140), ((float)550), ((float)100), ((float)100)), "3", levelsStyle))
 				Application.LoadLevel("level3");
@@ -116,7 +115,7 @@ public class LevelSelectShort : MonoBehaviour
 		
 		GUI.Label(new Rect(((float)260), ((float)700), ((float)100), ((float)30)), ("Level 4"), noteStyle);
 		GUI.Label(new Rect(((float)260), ((float)750), ((float)100), ((float)30)), ("" + highscore4), noteStyle);
-		if (loadLevel04 == _true_1)
+		if (loadLevel04)
 		{
 			if (GUI.Button(new Rect(((float)140), ((float)700), ((float)100), ((float)100)), "4", levelsStyle))
 				Application.LoadLevel("level4");

@@ -108,7 +108,6 @@ public class levels : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		System.Boolean _true_1 = (true);
 		// Scales the 540x960 layout to the screen before any control is drawn. On a 1080x1920
 		// screen, both factors are 2.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, ((float)1)));
@@ -122,7 +121,7 @@ public class levels : MonoBehaviour
 
 		GUI.Label(new Rect(((float)240), ((float)300), ((float)100), ((float)30)), ("Last: " + score2), noteStyle);
 		GUI.Label(new Rect(((float)240), ((float)340), ((float)100), ((float)30)), ("Best: " + highscore2), noteStyle);
-		if (loadLevel02 == _true_1)
+		if (loadLevel02)
 		{
 			if (GUI.Button(new Rect(((float)140), ((float)300), ((float)80), ((float)80)), "2", levelsStyle))
 			{
@@ -136,7 +135,7 @@ public class levels : MonoBehaviour
 
 		GUI.Label(new Rect(((float)240), ((float)420), ((float)100), ((float)30)), ("Last: " + score3), noteStyle);
 		GUI.Label(new Rect(((float)240), ((float)460), ((float)100), ((float)30)), ("Best: " + highscore3), noteStyle);
-		if (loadLevel03 == _true_1)
+		if (loadLevel03)
 		{
 			if (GUI.Button(new Rect(((float)140), ((float)420), ((float)80), ((float)80)), "3", levelsStyle))
 			{
@@ -150,7 +149,7 @@ public class levels : MonoBehaviour
 
 		GUI.Label(new Rect(((float)240), ((float)540), ((float)100), ((float)30)), ("Last: " + score4), noteStyle);
 		GUI.Label(new Rect(((float)240), ((float)580), ((float)100), ((float)30)), ("Best: " + highscore4), noteStyle);
-		if (loadLevel04 == _true_1)
+		if (loadLevel04)
 		{
 			if (GUI.Button(new Rect(((float)140), ((float)540), ((float)80), ((float)80)), "4", levelsStyle))
 			{
@@ -163,7 +162,7 @@ public class levels : MonoBehaviour
 		}
 
 		// While closed, level 5 hides its scores and shows niewiadoma instead of the lock image.
-		if (loadLevel05 == _true_1)
+		if (loadLevel05)
 		{
 			GUI.Label(new Rect(((float)240), ((float)660), ((float)100), ((float)30)), ("Last: " + score5), noteStyle);
 			GUI.Label(new Rect(((float)240), ((float)700), ((float)100), ((float)30)), ("Best: " + highscore5), noteStyle);

@@ -50,8 +50,6 @@ public class logo_start : MonoBehaviour
          /// </summary>
          public virtual  void OnGUI (){
 				  
-				  bool windowCheck = true;
-				  
 				    // It is important to set the GUI scale according to the size of the screen.
                           GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1f));
 				  
@@ -61,7 +59,7 @@ public class logo_start : MonoBehaviour
 						  
 						  if (noteBool == false)
                          windowRect = GUI.Window(0, windowRect, DoMyWindow, "Note");
-						  else if(noteBool == windowCheck)
+						  else if(noteBool)
                           StartCoroutine(LoadMenuWait());
 						  
                      }

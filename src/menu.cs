@@ -47,8 +47,6 @@ public class menu : MonoBehaviour
          
          public virtual  void OnGUI (){
 				  
-				  bool windowCheck = true;
-				 
 				    // It is important to set the GUI scale according to the size of the screen.
                           GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1f));
 						  
@@ -70,7 +68,7 @@ public class menu : MonoBehaviour
                           
 				  // GUI.Window is drawn only while drawWindow is set; the window's own Ok button
 				  // clears the flag.
-				  if (drawWindow == windowCheck)
+				  if (drawWindow)
                         	windowRect = GUI.Window(0, windowRect, windowID => PlayerWindow(), "Player name");
 						
 						// Read from PlayerPrefs on every OnGUI call; before any name is saved

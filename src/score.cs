@@ -191,15 +191,12 @@ public class score : MonoBehaviour
          
          public virtual  void OnGUI (){
 				 
-				bool Check = true;
-				 
 				    // It is important to set the GUI scale according to the size of the screen.
                           GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1f));
 						  
-						  int livesLeft =  life;
 				 // Each life count picks its own texture. 0 starts the game-over sequence, and any
 				 // other value draws nothing.
-				 switch (livesLeft) {
+				 switch (life) {
 default:
 			
 		break;
@@ -234,13 +231,13 @@ case 0:
                           
                           // Toggles the pause and then applies it. timeScale 0 freezes the
                           // WaitForSeconds delays and physics, but not OnGUI.
-                          if (paused == Check)
+                          if (paused)
                           paused = false;
                           else
                           paused = true;
                           
                           
-                          if (paused == Check)
+                          if (paused)
                           Time.timeScale = 0;
                           
                           else
@@ -266,7 +263,7 @@ case 0:
                          
 						  if (GUI.Button(new Rect(380, 250,175,75), "mute" , muteStyle))
                          
-                         if( mute== Check)
+                         if (mute)
                                 { 
                                 
                                 mute = false;

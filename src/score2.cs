@@ -153,7 +153,6 @@ public class score2 : MonoBehaviour {
 	
     public void OnGUI ()
 	{
-		bool scale = true;
 		// Scales every GUI rect from the 540 by 960 layout to the real screen. For example, on a
 		// 1080 by 1920 screen each rect is drawn at twice its size.
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1));
@@ -177,8 +176,8 @@ public class score2 : MonoBehaviour {
 		{
 			// This toggles paused. A timeScale of 0 also stops WaitForSeconds, so GameOver cannot
 			// finish while the game is paused.
-			if (paused == scale) { paused = false;} else { paused = true;}
-			if (paused == scale) { Time.timeScale = 0; } else { Time.timeScale = 1; }
+			if (paused) { paused = false;} else { paused = true;}
+			if (paused) { Time.timeScale = 0; } else { Time.timeScale = 1; }
 		}
 		
 		// A missing key reads as 1, so sound is on by default. Only a stored 0 pauses the
@@ -193,7 +192,7 @@ public class score2 : MonoBehaviour {
 		}
 		
 		if (GUI.Button (new Rect (380, 250, 175, 75), "mute", muteStyle)) {
-			if (mute == scale) { 
+			if (mute) { 
 					mute = false;
 					PlayerPrefs.SetInt("MuteAudio", 0);
 				} else { 

@@ -151,7 +151,6 @@ public class score3 : MonoBehaviour {
 	
     public void OnGUI ()
 	{	
-		bool scale = true;
 		// Maps the fixed 540 by 960 layout onto the real screen. A 270 by 480 screen halves every
 		// rect.
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1));
@@ -173,10 +172,10 @@ public class score3 : MonoBehaviour {
 		
 		if (GUI.Button (new Rect (360, 120, 75, 75), pauseButton, scoreStyle))
 		{
-			if (paused == scale) { paused = false;} else { paused = true;}
+			if (paused) { paused = false;} else { paused = true;}
 			// A timeScale of 0 freezes scaled time, including the two-second WaitForSeconds wait
 			// in GameOver.
-			if (paused == scale) { Time.timeScale = 0; } else { Time.timeScale = 1; }
+			if (paused) { Time.timeScale = 0; } else { Time.timeScale = 1; }
 		}
 		
 		// The shared MuteAudio key defaults to 1, meaning sound on. Its value carries over between
@@ -191,7 +190,7 @@ public class score3 : MonoBehaviour {
 		}
 		
 		if (GUI.Button (new Rect (380, 250, 175, 75), "mute", muteStyle)) {
-			if (mute == scale) { 
+			if (mute) { 
 					mute = false;
 					PlayerPrefs.SetInt("MuteAudio", 0);
 				} else { 

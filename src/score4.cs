@@ -150,7 +150,6 @@ public class score4 : MonoBehaviour {
 	
     public void OnGUI ()
 	{
-		bool scale = true;
 		// Virtual 540 by 960 coordinates. On a 1080 by 1920 screen, the rect at x 465 is drawn at
 		// x 930.
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1));
@@ -172,10 +171,10 @@ public class score4 : MonoBehaviour {
 		
 		if (GUI.Button (new Rect (360, 120, 75, 75), pauseButton, scoreStyle))
 		{
-			if (paused == scale) { paused = false;} else { paused = true;}
+			if (paused) { paused = false;} else { paused = true;}
 			// The paused flag flips before timeScale is chosen, so one press pauses and the next
 			// press resumes.
-			if (paused == scale) { Time.timeScale = 0; } else { Time.timeScale = 1; }
+			if (paused) { Time.timeScale = 0; } else { Time.timeScale = 1; }
 		}
 		
 		// Only an explicit 0 pauses the AudioListener. A missing key counts as sound on.
@@ -189,7 +188,7 @@ public class score4 : MonoBehaviour {
 		}
 		
 		if (GUI.Button (new Rect (380, 250, 175, 75), "mute", muteStyle)) {
-			if (mute == scale) { 
+			if (mute) { 
 					mute = false;
 					PlayerPrefs.SetInt("MuteAudio", 0);
 				} else { 

@@ -109,7 +109,6 @@ public class score5 : MonoBehaviour {
 		}
 	}
 	public virtual void OnGUI() {
-		bool b = true;
 		// GUI coordinates are laid out on a 540x960 reference canvas and scaled to the real
 		// screen; on a 1080x1920 screen every rect is drawn at twice its size.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1));
@@ -134,13 +133,13 @@ public class score5 : MonoBehaviour {
 			GUI.Label(new Rect(0, 430, 540, 150), "Game Over :(", messageStyle);
 		}
 		if (GUI.Button(new Rect(360, 120, 75, 75), pauseButton, scoreStyle)) {
-			if (paused == b) {
+			if (paused) {
 				paused = false;
 			} else {
 				paused = true;
 			}
 			// A time scale of 0 freezes timers and physics, and Update ignores taps while paused.
-			if (paused == b) {
+			if (paused) {
 				Time.timeScale = 0;
 			} else {
 				Time.timeScale = 1;
@@ -157,7 +156,7 @@ public class score5 : MonoBehaviour {
 		// This button only writes the stored flag; the drawing and listener state above follow it
 		// on the next OnGUI call.
 		if (GUI.Button(new Rect(380, 250, 175, 75), "mute", muteStyle)) {
-			if (mute == b) {
+			if (mute) {
 				mute = false;
 				PlayerPrefs.SetInt("MuteAudio", 0);
 			} else {
