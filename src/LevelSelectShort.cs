@@ -80,55 +80,55 @@ public class LevelSelectShort : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// Scales the 540x960 layout to the screen. It must come before the controls below.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, ((float)1)));
-		GUI.Label(new Rect(((float)20), ((float)100), ((float)500), ((float)100)), ("All high scores: " + allHighscores), highscoreStyle);
-		GUI.Label(new Rect(((float)260), ((float)250), ((float)100), ((float)30)), ("Level 1"), noteStyle);
-		GUI.Label(new Rect(((float)260), ((float)300), ((float)100), ((float)30)), ("" + highscore), noteStyle);		
-		if (GUI.Button(new Rect(((float)140), ((float)250), ((float)100), ((float)100)), "1", levelsStyle))
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1));
+		GUI.Label(new Rect(20, 100, 500, 100), "All high scores: " + allHighscores, highscoreStyle);
+		GUI.Label(new Rect(260, 250, 100, 30), "Level 1", noteStyle);
+		GUI.Label(new Rect(260, 300, 100, 30), "" + highscore, noteStyle);		
+		if (GUI.Button(new Rect(140, 250, 100, 100), "1", levelsStyle))
 		{
 			Application.LoadLevel("level1");
 		}
 
-		GUI.Label(new Rect(((float)260), ((float)400), ((float)100), ((float)30)), ("Level 2"), noteStyle);
-		GUI.Label(new Rect(((float)260), ((float)450), ((float)100), ((float)30)), ("" + highscore2), noteStyle);
+		GUI.Label(new Rect(260, 400, 100, 30), "Level 2", noteStyle);
+		GUI.Label(new Rect(260, 450, 100, 30), "" + highscore2, noteStyle);
 		// The two checks exclude each other, so the slot shows either the lock or the button,
 		// never both.
 		if (loadLevel02 == false)
-			GUI.DrawTexture(new Rect(((float)140), ((float)400), ((float)100), ((float)100)), LockImage);
+			GUI.DrawTexture(new Rect(140, 400, 100, 100), LockImage);
 		if (loadLevel02)
 		{
-			if (GUI.Button(new Rect(((float)140), ((float)400), ((float)100), ((float)100)), "2", levelsStyle))
+			if (GUI.Button(new Rect(140, 400, 100, 100), "2", levelsStyle))
 			{
 				Application.LoadLevel("level2");
 			}
 		}
 
-		GUI.Label(new Rect(((float)260), ((float)550), ((float)100), ((float)30)), ("Level 3"), noteStyle);
-		GUI.Label(new Rect(((float)260), ((float)600), ((float)100), ((float)30)), ("" + highscore3), noteStyle);
+		GUI.Label(new Rect(260, 550, 100, 30), "Level 3", noteStyle);
+		GUI.Label(new Rect(260, 600, 100, 30), "" + highscore3, noteStyle);
 		if (loadLevel03)
 		{
-			if (GUI.Button(new Rect(((float)140), ((float)550), ((float)100), ((float)100)), "3", levelsStyle))
+			if (GUI.Button(new Rect(140, 550, 100, 100), "3", levelsStyle))
 				Application.LoadLevel("level3");
 		}    
 		else
-			GUI.DrawTexture(new Rect(((float)140), ((float)550), ((float)100), ((float)100)), LockImage);
+			GUI.DrawTexture(new Rect(140, 550, 100, 100), LockImage);
 		
-		GUI.Label(new Rect(((float)260), ((float)700), ((float)100), ((float)30)), ("Level 4"), noteStyle);
-		GUI.Label(new Rect(((float)260), ((float)750), ((float)100), ((float)30)), ("" + highscore4), noteStyle);
+		GUI.Label(new Rect(260, 700, 100, 30), "Level 4", noteStyle);
+		GUI.Label(new Rect(260, 750, 100, 30), "" + highscore4, noteStyle);
 		if (loadLevel04)
 		{
-			if (GUI.Button(new Rect(((float)140), ((float)700), ((float)100), ((float)100)), "4", levelsStyle))
+			if (GUI.Button(new Rect(140, 700, 100, 100), "4", levelsStyle))
 				Application.LoadLevel("level4");
 		}
 		else
-			GUI.DrawTexture(new Rect(((float)140), ((float)700), ((float)100), ((float)100)), LockImage);
+			GUI.DrawTexture(new Rect(140, 700, 100, 100), LockImage);
 
-		if (GUI.Button(new Rect(((float)40), ((float)850), ((float)200), ((float)80)), "Menu", buttonStyle))
+		if (GUI.Button(new Rect(40, 850, 200, 80), "Menu", buttonStyle))
 		{
 			Application.LoadLevel("menu");
 		}
 
-		if (GUI.Button(new Rect(((float)300), ((float)850), ((float)200), ((float)80)), "Quit", buttonStyle))
+		if (GUI.Button(new Rect(300, 850, 200, 80), "Quit", buttonStyle))
 		{
 			// Quit is ignored in the editor, so the log line is the only visible effect there.
 			Application.Quit();

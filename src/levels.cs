@@ -110,79 +110,79 @@ public class levels : MonoBehaviour
 	{
 		// Scales the 540x960 layout to the screen before any control is drawn. On a 1080x1920
 		// screen, both factors are 2.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, ((float)1)));
-		GUI.Label(new Rect(((float)20), ((float)70), ((float)500), ((float)100)), ("All high scores: " + allHighscores), highscoreStyle);
-		GUI.Label(new Rect(((float)240), ((float)180), ((float)100), ((float)30)), ("Last: " + score), noteStyle);
-		GUI.Label(new Rect(((float)240), ((float)220), ((float)100), ((float)30)), ("Best: " + highscore), noteStyle);
-		if (GUI.Button(new Rect(((float)140), ((float)180), ((float)80), ((float)80)), "1", levelsStyle))
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / WIDTH, Screen.height / HEIGHT, 1));
+		GUI.Label(new Rect(20, 70, 500, 100), "All high scores: " + allHighscores, highscoreStyle);
+		GUI.Label(new Rect(240, 180, 100, 30), "Last: " + score, noteStyle);
+		GUI.Label(new Rect(240, 220, 100, 30), "Best: " + highscore, noteStyle);
+		if (GUI.Button(new Rect(140, 180, 80, 80), "1", levelsStyle))
 		{
 			Application.LoadLevel("level1");
 		}
 
-		GUI.Label(new Rect(((float)240), ((float)300), ((float)100), ((float)30)), ("Last: " + score2), noteStyle);
-		GUI.Label(new Rect(((float)240), ((float)340), ((float)100), ((float)30)), ("Best: " + highscore2), noteStyle);
+		GUI.Label(new Rect(240, 300, 100, 30), "Last: " + score2, noteStyle);
+		GUI.Label(new Rect(240, 340, 100, 30), "Best: " + highscore2, noteStyle);
 		if (loadLevel02)
 		{
-			if (GUI.Button(new Rect(((float)140), ((float)300), ((float)80), ((float)80)), "2", levelsStyle))
+			if (GUI.Button(new Rect(140, 300, 80, 80), "2", levelsStyle))
 			{
 				Application.LoadLevel("level2");
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(((float)140), ((float)300), ((float)80), ((float)80)), LockImage);
+			GUI.DrawTexture(new Rect(140, 300, 80, 80), LockImage);
 		}
 
-		GUI.Label(new Rect(((float)240), ((float)420), ((float)100), ((float)30)), ("Last: " + score3), noteStyle);
-		GUI.Label(new Rect(((float)240), ((float)460), ((float)100), ((float)30)), ("Best: " + highscore3), noteStyle);
+		GUI.Label(new Rect(240, 420, 100, 30), "Last: " + score3, noteStyle);
+		GUI.Label(new Rect(240, 460, 100, 30), "Best: " + highscore3, noteStyle);
 		if (loadLevel03)
 		{
-			if (GUI.Button(new Rect(((float)140), ((float)420), ((float)80), ((float)80)), "3", levelsStyle))
+			if (GUI.Button(new Rect(140, 420, 80, 80), "3", levelsStyle))
 			{
 				Application.LoadLevel("level3");
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(((float)140), ((float)420), ((float)80), ((float)80)), LockImage);
+			GUI.DrawTexture(new Rect(140, 420, 80, 80), LockImage);
 		}
 
-		GUI.Label(new Rect(((float)240), ((float)540), ((float)100), ((float)30)), ("Last: " + score4), noteStyle);
-		GUI.Label(new Rect(((float)240), ((float)580), ((float)100), ((float)30)), ("Best: " + highscore4), noteStyle);
+		GUI.Label(new Rect(240, 540, 100, 30), "Last: " + score4, noteStyle);
+		GUI.Label(new Rect(240, 580, 100, 30), "Best: " + highscore4, noteStyle);
 		if (loadLevel04)
 		{
-			if (GUI.Button(new Rect(((float)140), ((float)540), ((float)80), ((float)80)), "4", levelsStyle))
+			if (GUI.Button(new Rect(140, 540, 80, 80), "4", levelsStyle))
 			{
 				Application.LoadLevel("level4");
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(((float)140), ((float)540), ((float)80), ((float)80)), LockImage);
+			GUI.DrawTexture(new Rect(140, 540, 80, 80), LockImage);
 		}
 
 		// While closed, level 5 hides its scores and shows niewiadoma instead of the lock image.
 		if (loadLevel05)
 		{
-			GUI.Label(new Rect(((float)240), ((float)660), ((float)100), ((float)30)), ("Last: " + score5), noteStyle);
-			GUI.Label(new Rect(((float)240), ((float)700), ((float)100), ((float)30)), ("Best: " + highscore5), noteStyle);
-			GUI.Label(new Rect(((float)10), ((float)680), ((float)100), ((float)30)), "Unlimited", noteStyle);
-			if (GUI.Button(new Rect(((float)140), ((float)660), ((float)80), ((float)80)), "5", levelsStyle))
+			GUI.Label(new Rect(240, 660, 100, 30), "Last: " + score5, noteStyle);
+			GUI.Label(new Rect(240, 700, 100, 30), "Best: " + highscore5, noteStyle);
+			GUI.Label(new Rect(10, 680, 100, 30), "Unlimited", noteStyle);
+			if (GUI.Button(new Rect(140, 660, 80, 80), "5", levelsStyle))
 			{
 				Application.LoadLevel("level5");
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(((float)140), ((float)660), ((float)80), ((float)80)), niewiadoma);
+			GUI.DrawTexture(new Rect(140, 660, 80, 80), niewiadoma);
 		}
 
-		if (GUI.Button(new Rect(((float)40), ((float)850), ((float)200), ((float)80)), "Menu", buttonStyle))
+		if (GUI.Button(new Rect(40, 850, 200, 80), "Menu", buttonStyle))
 		{
 			Application.LoadLevel("menu");
 		}
 
-		if (GUI.Button(new Rect(((float)300), ((float)850), ((float)200), ((float)80)), "Quit", buttonStyle))
+		if (GUI.Button(new Rect(300, 850, 200, 80), "Quit", buttonStyle))
 		{
 			// Quit is ignored in the editor, so the log line is the only visible effect there.
 			Application.Quit();
