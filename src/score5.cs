@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public class score5 : MonoBehaviour {
@@ -178,7 +175,5 @@ public class score5 : MonoBehaviour {
 		Application.LoadLevel("game_over5");
 		// Reset after LoadLevel because life is static and outlives the scene.
 		life = 3;
-	}
-	public virtual void Main() {
 	}
 }

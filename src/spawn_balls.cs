@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public class spawn_balls : MonoBehaviour {
@@ -248,7 +246,5 @@ public class spawn_balls : MonoBehaviour {
 		// from filling up.
 		Destroy(g, lifetime);
 		spawning = false;
-	}
-	public virtual void Main() {
 	}
 }

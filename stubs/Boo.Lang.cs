@@ -1,5 +1,0 @@
-// Stand-in for the Boo.Lang library that several scripts import: they use nothing from it, so it is an empty namespace,
-// compiled together with src/.
-namespace Boo.Lang
-{
-}
